@@ -24,6 +24,22 @@ namespace EVSALIA.WikiBoard.AddIns.Word
             remoteSv.StartAddinService(OfficeType.Word);
         }
 
+        /// <summary>
+        /// Word 加载插件后调用
+        /// </summary>
+        public void OnConnection(object application, Extensibility.ext_ConnectMode connectMode, object addInInst, ref Array custom)
+        {
+            applicationObject = application;
+            addInInstance = addInInst;
+            wordApp = (WORD.Application)application;
+            wordApp.DocumentOpen += wordApp_DocumentOpen;
+            wordApp.WindowActivate += wordApp_WindowActivate;
+            wordApp.WindowDeactivate += wordApp_WindowDeactivate;
+            wordApp.WindowSize += wordApp_WindowSize;
+            wordApp.DocumentBeforeClose += wordApp_DocumentBeforeClose;
+            remoteSv.SetAddInsActionApplication(OfficeType.Word, wordApp);
+        }
+
         void wordApp_WindowSize(WORD.Document Doc, WORD.Window Wn)
         {
             // Any state other than minimized counts as the window coming back, so normal and

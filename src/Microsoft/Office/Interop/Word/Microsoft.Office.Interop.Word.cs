@@ -121,3 +121,44 @@ namespace Microsoft.Office.Interop.Word
         WdWindowState WindowState { get; [param: In] set; }
     }
 }
+
+namespace Microsoft.Office.Interop.Word
+{
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// No members are declared; the handlers only pass the document along.
+    /// </summary>
+    [ComImport, TypeIdentifier, Guid("0002096B-0000-0000-C000-000000000046")]
+    public interface Document
+    {
+    }
+}
+
+namespace Microsoft.Office.Interop.Word
+{
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Only Documents and the events the add-in subscribes to are declared; the events' dispatch
+    /// ids are those of ApplicationEvents4.
+    /// </summary>
+    [ComImport, TypeIdentifier, Guid("00020970-0000-0000-C000-000000000046")]
+    public interface Application
+    {
+        [DispId(6)]
+        Documents Documents { get; }
+        [DispId(4)]
+        event ApplicationEvents4_DocumentOpenEventHandler DocumentOpen;
+        [DispId(6)]
+        event ApplicationEvents4_DocumentBeforeCloseEventHandler DocumentBeforeClose;
+        [DispId(10)]
+        event ApplicationEvents4_WindowActivateEventHandler WindowActivate;
+        [DispId(11)]
+        event ApplicationEvents4_WindowDeactivateEventHandler WindowDeactivate;
+        [DispId(25)]
+        event ApplicationEvents4_WindowSizeEventHandler WindowSize;
+    }
+}
