@@ -13,7 +13,6 @@ namespace ConnectedSide
             {
                 // Word's stand-in may not be started yet: wait for the pipe, a minute at most.
                 pipe.Connect(60000);
-                Console.WriteLine("linked");
                 var reader = new StreamReader(pipe);
                 string line;
                 while ((line = reader.ReadLine()) != null)
