@@ -48,18 +48,19 @@ namespace WordStandIn
         {
             var words = line.Trim().Split(new[] { ' ' }, 2);
             var command = words[0];
+            var name = words.Length == 2 ? words[1] : "";
             if (command != "open" && command != "activate" && command != "close" && !States.ContainsKey(command))
                 return "unknown command: " + line;
-            var doc = words.Length == 2 ? documents.Find(d => d.Name == words[1]) : null;
-            if (command == "open" && words.Length == 2)
+            var doc = documents.Find(d => d.Name == name);
+            if (command == "open" && name != "")
             {
-                doc = new Document { Name = words[1] };
+                doc = new Document { Name = name };
                 documents.Add(doc);
                 DocumentOpen?.Invoke(doc);
                 Activate(doc);
             }
             else if (doc == null)
-                return "no document open as: " + (words.Length == 2 ? words[1] : "");
+                return "no document open as: " + name;
             else if (command == "activate")
                 Activate(doc);
             else if (command == "close")
